@@ -78,7 +78,7 @@ public class AudioControl : MonoBehaviour
   
   public void StopMusic()
   {
-    this.StartCoroutine(MusicStopper);
+    this.StartCoroutine(MusicStopper());
   }
   
   private IEnumerator MusicStopper()

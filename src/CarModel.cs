@@ -1,0 +1,19 @@
+public enum CarModel {
+	Blaze,
+	Bullet,
+	R18,
+	Sunstorm,
+	Tsunami,
+	Vice,
+	FordFiesta,
+	Porsche911GT3,
+	BMW328iE36,
+	AstonMartinV12VantageGT3,
+	DodgeViper,
+	NissanSkyline,
+	FordMustangGT,
+	ChevroletChevelleSS,
+	PlymouthCuda,
+	AudiR10_1,
+	AudiR10_2
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Device {
+	public static bool IsHardwareDecent(){
+		return SystemInfo.processorCount >= 2 && SystemInfo.systemMemorySize >= 1024;
+	}
+}

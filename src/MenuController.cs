@@ -1,0 +1,3 @@
+public class MenuController {
+	public static bool isTrialRace;
+}

@@ -1,0 +1,3 @@
+public class RaceData {
+	public TrackInfo trackInfo = new TrackInfo();
+}

@@ -1,0 +1,7 @@
+public class TrackInfo {
+	public enum Track {
+		Monza,
+		Canyon
+	}
+	public Track track;
+}
