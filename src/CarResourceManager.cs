@@ -75,12 +75,10 @@ public class CarResourceManager : MonoBehaviour
 		// Cloned so per-car texture changes leave the base material asset untouched.
 		Material bodyMat = Instantiate(baseBodyMat) as Material;
 		
-		// BMW and Porsche use their own material directly; only Porsche skips the skin texture,
-		// since BMW falls into the else branch.
+		// BMW and Porsche use their own material directly and skip the skin texture.
 		if (carInfo.model == CarModel.BMW328iE36) {
 			bodyMat = bmwBaseBody;
-		}
-		if (carInfo.model == CarModel.Porsche911GT3) {
+		} else if (carInfo.model == CarModel.Porsche911GT3) {
 			bodyMat = porscheBaseBody;
 		} else {
 			// carInfo.skin must be a valid index into pack.skins.

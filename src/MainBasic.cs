@@ -30,8 +30,10 @@ public class MainBasic : MonoBehaviour {
 		this.appId = appId;
 		this.v4vcId = v4vcId;
 		SetListeners();
+		SetLock(lockObj);
 		SetThanksPopup(thanksObj);
 		SetNoVideoPopup(noVideoObj);
+		SetV4VCPopup(v4vcPopupObj);
 
 		StartLoadVideo();
 	}
@@ -157,7 +159,7 @@ public class MainBasic : MonoBehaviour {
 		noVideosObjInstance.SetActive(enabled);
 	}
 	public void ToggleLock(bool enabled){
-		// lockObjInstance is only assigned in SetLock, so it can still be null here.
+		// lockObjInstance is null until Initialize has built the lock.
 		if(lockObjInstance != null){
 			lockObjInstance.SetActive(enabled);
 		}
@@ -187,8 +189,8 @@ public class MainBasic : MonoBehaviour {
 		Time.timeScale = 0f;
 	}
 	public void Resume(){
-		// Time scale goes to 1.5, not 1, so play after an ad runs at 1.5 times real time.
-		Time.timeScale = 1.5f;
+		// Back to normal time after an ad paused the game.
+		Time.timeScale = 1f;
 	}
 	private void OnVideoStarted(){
 		Pause();
