@@ -17,10 +17,7 @@ public static class MenuScene {
 			s.lockObj = Prefab("Lock");
 			s.v4vcObj = Prefab("V4VC");
 		});
-		Add<AdColonyInstantVideo>("Video", v => {
-			v.gameObject.AddComponent<ShineAdColony>().shineTime = 1;
-			v.gameObject.AddComponent<MeshRenderer>().material = new Material();
-		});
+		VideoButton(null);
 		Add<EscapeButtonHandler>("EscapeButtonHandler", null);
 		Add<ButtonWithSound>("Click", b => b.type = SoundType.Button);
 		Add<ButtonWithSound>("Swap", b => b.type = SoundType.CarSwap);
@@ -52,6 +49,15 @@ public static class MenuScene {
 		GameObject obj = Prefab(name);
 		obj.AddComponent<ResultPopup>().goldAmount = obj.AddComponent<TextMesh>();
 		return obj;
+	}
+
+	// The video button; a level other than the menu gives it the in-game popup.
+	public static AdColonyInstantVideo VideoButton(GameObject inGameResultPopup){
+		return Add<AdColonyInstantVideo>("Video", v => {
+			v.inGameResultPopup = inGameResultPopup;
+			v.gameObject.AddComponent<ShineAdColony>().shineTime = 1;
+			v.gameObject.AddComponent<MeshRenderer>().material = new Material();
+		});
 	}
 
 	static AudioSource Source(Component owner, float volume){

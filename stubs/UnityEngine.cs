@@ -188,7 +188,7 @@ namespace UnityEngine {
 			Input.down.Clear();
 			PlayerPrefs.values.Clear();
 			Resources.prefabs.Clear();
-			Time.time = 0;
+			Time.time = Time.deltaTime = 0;
 			Time.timeScale = 1;
 			AudioListener.volume = 1;
 			AudioListener.pause = false;
