@@ -30,8 +30,7 @@ public static class MenuScene {
 
 	// Inspector values are set before the object wakes, as a scene file does.
 	public static T Add<T>(string name, Action<T> setup) where T : Component {
-		GameObject obj = new GameObject(name);
-		obj.SetActive(false);
+		GameObject obj = Prefab(name);
 		T component = obj.AddComponent<T>();
 		if (setup != null) setup(component);
 		obj.SetActive(true);

@@ -18,8 +18,7 @@ namespace UnityEngine {
 		}
 		public static void DontDestroyOnLoad(Object target) { ((GameObject)target).kept = true; }
 		public static T FindObjectOfType<T>() where T : Component {
-			GameObject found = Host.scene.Find(g => g.activeInHierarchy && g.GetComponent<T>());
-			return found == null ? null : found.GetComponent<T>();
+			return Host.scene.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c);
 		}
 	}
 
