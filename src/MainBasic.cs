@@ -100,10 +100,12 @@ public class MainBasic : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Closing resumes play and at once requests the next video, so one is preloading after each
-	/// view.
+	/// Closing restores the volumes, also for a video closed before its end, resumes play and at
+	/// once requests the next video, so one is preloading after each view.
 	/// </summary>
 	void VideoInterstitialAdClosed(){
+		Options.MusicVolume = musicVol;
+		Options.SoundVolume = soundVol;
 		Resume();
 		ToggleLock(false);
 		AdColonyInstantVideo.instance.SetHasAd(false);
@@ -166,7 +168,7 @@ public class MainBasic : MonoBehaviour {
 	}
 
 	public void PlayVideo(){
-		// Saves the current volumes so VideoAdFinished can restore them after muting.
+		// Saves the current volumes so VideoAdFinished and VideoInterstitialAdClosed can restore them.
 		musicVol = Options.MusicVolume;
 		soundVol = Options.SoundVolume;
 		Options.MusicVolume = 0;

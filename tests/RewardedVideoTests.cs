@@ -24,6 +24,17 @@ public class RewardedVideoTests : Fresh {
 	}
 
 	[Fact]
+	public void AVideoClosedBeforeItsEndRestoresVolumeAndTimeAndPaysNothing(){
+		Options.MusicVolume = 0.7f;
+		MenuScene.Build();
+		Run(1);
+		// The player closes the video before its end, so the SDK sends no finished event.
+		MoPubUniversal.VideoAdFinishedEvent = null;
+		Host.Tap(GameObject.Find("Video"));
+		Assert.Equal((0.7f, 1f, 1f, 0), (Options.MusicVolume, Options.SoundVolume, Time.timeScale, PlayerPrefs.GetInt("Gold", 0)));
+	}
+
+	[Fact]
 	public void WithNoVideoTheNoVideoPopupShowsAndAFailedLoadIsRetried20sLater(){
 		int failures = 0;
 		MoPubUniversal.VideoInterstitialReceiveFailedEvent += () => failures++;
