@@ -18,7 +18,7 @@ public class ShineAdColony : MonoBehaviour {
 		}
 	}
 	public void StopShining(){
-		
+		StopCoroutine("StartShiningCoroutine");
 		this.CancelInvoke("StartShining");
 	}
 	IEnumerator StartShiningCoroutine(){

@@ -140,16 +140,19 @@ namespace UnityEngine {
 		public void Invoke(string methodName, float time) { Host.invokes.Add((this, methodName, Time.time + time)); }
 		public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
 		// Runs to its first yield at once, then one step a frame.
-		public void StartCoroutine(IEnumerator routine) {
-			if (routine.MoveNext()) Host.coroutines.Add((this, routine));
+		public void StartCoroutine(IEnumerator routine) { Run(routine, null); }
+		public void StartCoroutine(string methodName) { Run((IEnumerator)Method(methodName).Invoke(this, null), methodName); }
+		// Stops only the coroutines started by this name.
+		public void StopCoroutine(string methodName) { Host.coroutines.RemoveAll(c => c.owner == this && c.method == methodName); }
+		void Run(IEnumerator routine, string methodName) {
+			if (routine.MoveNext()) Host.coroutines.Add((this, routine, methodName));
 		}
-		public void StartCoroutine(string methodName) { StartCoroutine((IEnumerator)Method(methodName).Invoke(this, null)); }
 	}
 
 	public static class Host {
 		internal static List<GameObject> scene = new List<GameObject>();
 		internal static List<(MonoBehaviour target, string method, float time)> invokes = new List<(MonoBehaviour, string, float)>();
-		internal static List<(MonoBehaviour owner, IEnumerator routine)> coroutines = new List<(MonoBehaviour, IEnumerator)>();
+		internal static List<(MonoBehaviour owner, IEnumerator routine, string method)> coroutines = new List<(MonoBehaviour, IEnumerator, string)>();
 
 		// One frame: Start once, Update, a step of each coroutine, then the Invokes that are due.
 		public static void Frame(float seconds) {

@@ -38,5 +38,11 @@ public class ShineTests : Fresh {
 		shine.StopShining();
 		Run(3.2f);
 		Assert.Equal(-0.4f, Progress);
+		shine.StartShining();
+		Run(0.5f);
+		shine.StopShining();
+		float stoppedAt = Progress;
+		Run(5);
+		Assert.Equal(stoppedAt, Progress);
 	}
 }
