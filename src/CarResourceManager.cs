@@ -75,11 +75,11 @@ public class CarResourceManager : MonoBehaviour
 		// Cloned so per-car texture changes leave the base material asset untouched.
 		Material bodyMat = Instantiate(baseBodyMat) as Material;
 		
-		// BMW and Porsche use their own material directly and skip the skin texture.
+		// BMW and Porsche use a clone of their own material and skip the skin texture.
 		if (carInfo.model == CarModel.BMW328iE36) {
-			bodyMat = bmwBaseBody;
+			bodyMat = Instantiate(bmwBaseBody) as Material;
 		} else if (carInfo.model == CarModel.Porsche911GT3) {
-			bodyMat = porscheBaseBody;
+			bodyMat = Instantiate(porscheBaseBody) as Material;
 		} else {
 			// carInfo.skin must be a valid index into pack.skins.
 			bodyMat.mainTexture = pack.skins[carInfo.skin];

@@ -59,9 +59,11 @@ public class CarTests : Fresh {
 
 	[Fact]
 	public void BMWAndPorscheKeepTheirOwnMaterialUntouched(){
-		Assert.Same(bmw, Part(Spawn(CarModel.BMW328iE36, true), "Body"));
-		Assert.Same(porsche, Part(Spawn(CarModel.Porsche911GT3, true), "Body"));
-		Assert.Equal((null, null), (bmw.mainTexture, porsche.mainTexture));
+		Texture2D own = new Texture2D();
+		bmw.mainTexture = porsche.mainTexture = own;
+		Assert.Same(own, Part(Spawn(CarModel.BMW328iE36, true), "Body").mainTexture);
+		Assert.Same(own, Part(Spawn(CarModel.Porsche911GT3, true), "Body").mainTexture);
+		Assert.Equal((own, own), (bmw.mainTexture, porsche.mainTexture));
 	}
 
 	[Fact]
