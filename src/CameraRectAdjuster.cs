@@ -24,17 +24,17 @@ public class CameraRectAdjuster : MonoBehaviour
 	
 	public void TrackPos()
 	{
-		Vector3 ScreenPos = mainCamera.WorldToScreenPoint(target.renderer.bounds.min);
-		Vector3 ScreenPos2 = mainCamera.WorldToScreenPoint(target.renderer.bounds.max);
+		Vector3 screenMin = mainCamera.WorldToScreenPoint(target.renderer.bounds.min);
+		Vector3 screenMax = mainCamera.WorldToScreenPoint(target.renderer.bounds.max);
 		
 		// Screen bounds become a normalized viewport rect, e.g. min (100,200), max (500,600) on
 		// 1000×800 gives (0.1, 0.25, 0.4, 0.5).
-		float ScreenPos2X = ScreenPos.x / Screen.width;
-		float ScreenPos2Y = ScreenPos.y / Screen.height;
-		float ScreenPos4X = (ScreenPos2.x - ScreenPos.x) / Screen.width;
+		float x = screenMin.x / Screen.width;
+		float y = screenMin.y / Screen.height;
+		float width = (screenMax.x - screenMin.x) / Screen.width;
 		
-		float ScreenPos4Y = (ScreenPos2.y - ScreenPos.y) / Screen.height;
+		float height = (screenMax.y - screenMin.y) / Screen.height;
 		
-		camera.rect = new Rect(ScreenPos2X, ScreenPos2Y, ScreenPos4X, ScreenPos4Y);
+		camera.rect = new Rect(x, y, width, height);
 	}
 }
