@@ -67,8 +67,7 @@ public class CarResourceManager : MonoBehaviour
     public Car SpawnCar(int carID, CarInfo carInfo, bool playerCar)
     {
         CarResourcePack pack = GetResourcePackForModel(carInfo.model);
-        Object drivablePrefab = pack.drivablePrefab;
-		GameObject instance = Instantiate(drivablePrefab) as GameObject; // Spawn the gameobject
+		GameObject instance = Instantiate(pack.drivablePrefab) as GameObject; // Spawn the gameobject
 
 		Car carModelScript = instance.GetComponent<Car>();
 		carModelScript.Init(carID, carInfo.name);
@@ -107,7 +106,7 @@ public class CarResourceManager : MonoBehaviour
 		CarDynamics carDynamicsScript = instance.GetComponent<CarDynamics>();
 		// Skidmarks are added only on decent hardware and only when the prefab has none.
 		if(carDynamicsScript != null && carDynamicsScript.skidmarks == null 
-		&& Device.IsHardwareDecent() == true)
+		&& Device.IsHardwareDecent())
 		{
 			carDynamicsScript.skidmarks = CreationHelper.SpawnLocal<Skidmarks>(basicSkidmarks, null, Vector3.zero);
 		}

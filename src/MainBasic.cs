@@ -211,8 +211,7 @@ public class MainBasic : MonoBehaviour {
 		if (instance == null) {
 			return false;
 		}
-		bool isVideoInterstitialReady = MoPubUniversal.IsVideoInterstitialReady(instance._videoAdUnitId);
-		return isVideoInterstitialReady;
+		return MoPubUniversal.IsVideoInterstitialReady(instance._videoAdUnitId);
 	}
 	private void OnV4VCResult(bool success, string name, int amount){
 		AdColonyInstantVideo.instance.Hide(true);
