@@ -9,7 +9,7 @@ public class AudioControl : MonoBehaviour
   public AudioSource magicSound;
   public AudioSource music;
   
-  private float savedMusicVolume;
+  private float savedListenerVolume;
   private float savedSoundVolume;
 
   private float musicBaseVolume;
@@ -96,8 +96,8 @@ public class AudioControl : MonoBehaviour
   
   public void Mute()
   {
-    // Saves the listener volume, not the music source volume, for Unmute to restore.
-    savedMusicVolume = AudioListener.volume;
+    // Saves the listener volume for Unmute to restore.
+    savedListenerVolume = AudioListener.volume;
     AudioListener.pause = true;
     AudioListener.volume = 0.0f;
   }
@@ -105,6 +105,6 @@ public class AudioControl : MonoBehaviour
   public void Unmute()
   {
     AudioListener.pause = false;
-    AudioListener.volume = savedMusicVolume;
+    AudioListener.volume = savedListenerVolume;
   }
 }
