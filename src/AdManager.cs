@@ -58,7 +58,7 @@ public class AdManager : MonoBehaviour {
 		MoPubUniversal.InterstitialClosedEvent += InterstitialClosed;
 		MoPubUniversal.InterstitialReceiveFailedEvent += InterstitialReceiveFailed;
 		MoPubUniversal.InterstitialReceivedEvent += InterstitialAdReceived;
-		MoPubUniversal.InterstitialShowFailedEvent += InterstitialShowFailedEvent;
+		MoPubUniversal.InterstitialShowFailedEvent += InterstitialShowFailed;
 		MoPubUniversal.ConnectionAvailableStateEvent += HandleConnectionAvailableStateEvent;
 		interstitialId = entryInterstitial;
 		MoPubUniversal.RequestInterstitial(entryInterstitial);
@@ -67,7 +67,7 @@ public class AdManager : MonoBehaviour {
 
 	}
 
-    private void InterstitialShowFailedEvent()
+    private void InterstitialShowFailed()
     {
         if (onAdClose != null){
             onAdClose();
